@@ -39,6 +39,10 @@ public class CPPInterface : MonoBehaviour
 
     }
 
+    void OnApplicationQuit() {
+        TriggerShutdown();
+    }
+
     // Update is called once per frame
     void Update()
     {
