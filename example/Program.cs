@@ -46,6 +46,6 @@ public static class Program
             Console.WriteLine($"{Camera.main.backgroundColor} {point.position} {point.localScale} pitch {music.music.pitch} "
                 +$"depth {music.chorusFilter.depth} cutoff {music.lowPassFilter.cutoffFrequency}");
         }
-        mainCamera.SendMessage("OnApplicationQuit");
+        mainCamera.SendMessage("OnDestroy");
     }
 }

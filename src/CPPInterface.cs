@@ -39,7 +39,7 @@ public class CPPInterface : MonoBehaviour
 
     }
 
-    void OnApplicationQuit() {
+    void OnDestroy() {
         TriggerShutdown();
     }
 

@@ -34,12 +34,12 @@ public class SceneTests
     }
 
     [Fact]
-    public void AwakeScalesTheInterfaceAndQuitShutsItDown()
+    public void AwakeScalesTheInterfaceAndDestroyShutsItDown()
     {
         CPPInterface cppInterface=scene.GetComponent<CPPInterface>();
         Assert.Equal(0.01f/640, cppInterface.interfaceXScale);
         Assert.Equal(0.01f/480, cppInterface.interfaceYScale);
-        scene.SendMessage("OnApplicationQuit");
+        scene.SendMessage("OnDestroy");
     }
 
     [Fact]
