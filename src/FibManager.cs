@@ -33,11 +33,11 @@ public class FibManager : MonoBehaviour
             float x=r*Mathf.Cos(theta);
             float y=r*Mathf.Sin(theta);
 
-            PlotPoints(x, y);
+            PlotPoint(x, y);
         }
     }
 
-    void PlotPoints(float x, float y) {
+    void PlotPoint(float x, float y) {
         GameObject newFibPoint=Instantiate(fibPrefab, new Vector3(x, y, 0.0f), Quaternion.identity);
         points.Add(newFibPoint);
     }
