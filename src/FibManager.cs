@@ -69,11 +69,9 @@ public class FibManager : MonoBehaviour
             float x=r*Mathf.Cos(theta);
             float y=r*Mathf.Sin(theta);
 
-            Vector3 newPos=new Vector3(x, y, 0.0f);
-            point.transform.position=newPos;
+            point.transform.position=new Vector3(x, y, 0.0f);
 
-            Vector3 newScale=new Vector3(0.75f+zoom, 0.75f+zoom, 0.75f);
-            point.transform.localScale=newScale;
+            point.transform.localScale=new Vector3(0.75f+zoom, 0.75f+zoom, 0.75f);
         }
     }
 }
